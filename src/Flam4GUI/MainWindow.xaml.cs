@@ -1,0 +1,39 @@
+using System.IO;
+using System.Windows;
+using System.Windows.Markup;
+using DependencyRegistration;
+
+namespace Flam4GUI
+{
+    public class MainWindow : Window
+    {
+        internal bool _contentLoaded;
+
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The _contentLoaded guard means that a second call does not run Global.Init again, which
+        /// would replace the shared collections.
+        /// </summary>
+        public void InitializeComponent()
+        {
+            if (!_contentLoaded)
+            {
+                _contentLoaded = true;
+                Global.Init();
+                Loaded += (sender, e) => new WindowBindings.WindowLoadedBinder(this).Invoke(e);
+            }
+        }
+
+        public static MainWindow Create()
+        {
+            // The stream is never closed, so the file handle stays open. FileMode.Open throws if
+            // the file is missing, and the path depends on the working directory.
+            return (MainWindow)XamlReader.Load(
+                new FileStream(".\\Resources\\MainWindow.xaml", FileMode.Open));
+        }
+    }
+}

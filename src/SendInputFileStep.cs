@@ -1,0 +1,29 @@
+using System.IO;
+using System.Net.Sockets;
+using Microsoft.FSharp.Control;
+using Microsoft.FSharp.Core;
+
+public static partial class Program
+{
+    /// <summary>
+    /// The last step of a convert job: it passes the target file to AsyncSockets.jr with the
+    /// socket, and then finishes.
+    /// </summary>
+    internal class SendInputFileStep : FSharpFunc<Unit, FSharpAsync<Unit>>
+    {
+        public Socket socket;
+
+        public FileStream targetStream;
+
+        internal SendInputFileStep(Socket socket, FileStream targetStream)
+        {
+            this.socket = socket;
+            this.targetStream = targetStream;
+        }
+
+        public override FSharpAsync<Unit> Invoke(Unit unitVar)
+        {
+            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.jr(socket, targetStream), new CompletedAsyncStep());
+        }
+    }
+}
