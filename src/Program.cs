@@ -108,17 +108,37 @@ public static partial class Program
         return new Tuple<FSharpList<Tuple<string, string>>, FSharpList<Tuple<string, string>>, float, Tuple<int, int>>(converts, ListModule.Zip(renders, outputs), quality, resolution);
     }
 
+    /// <summary>
+    /// Splits the arguments into flag groups and reads them from the defaults: no converts, no
+    /// renders or outputs, quality 1.0 and a resolution of 1024 x 768.
+    /// </summary>
+    internal static Tuple<FSharpList<Tuple<string, string>>, FSharpList<Tuple<string, string>>, float, Tuple<int, int>> readCommandLine(FSharpList<string> args)
+    {
+        FSharpList<FSharpList<string>> groups = SplitByFlag(FSharpList<FSharpList<string>>.Empty, FSharpList<string>.Empty, args);
+        return ReadCommandLine(FSharpList<Tuple<string, string>>.Empty, FSharpList<string>.Empty, FSharpList<string>.Empty, 1.0f, 1024, 768, groups);
+    }
+
+    /// <summary>
+    /// Opens the editor window. It stands apart from Main because Mono, which has no WPF, refuses
+    /// to compile any method that names a WPF type, and the command-line path must still run.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    internal static void RunWindow()
+    {
+        Flam4GUI.MainWindow mainWindow = Flam4GUI.MainWindow.Create();
+        int num = new System.Windows.Application().Run(mainWindow);
+    }
+
     // Note: STAThread is needed for the Windows GUI.
     [System.STAThread]
     [EntryPoint]
-    public static int main(string[] args)
+    public static int Main(string[] args)
     {
         // With no arguments the program runs as a desktop application instead of a command-line
         // client.
         if (args.Length == 0)
         {
-            Flam4GUI.MainWindow mainWindow = Flam4GUI.MainWindow.Create();
-            int num = new System.Windows.Application().Run(mainWindow);
+            RunWindow();
             return 0;
         }
         Tuple<FSharpList<Tuple<string, string>>, FSharpList<Tuple<string, string>>, float, Tuple<int, int>> tuple = readCommandLine(ArrayModule.ToList(args));

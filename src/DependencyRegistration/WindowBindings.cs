@@ -22,9 +22,8 @@ namespace DependencyRegistration
         internal static int PendingCount = 0;
         static WindowBindings()
         {
-          // The dependency property is registered in the static constructor, so it exists before
-          // any XformPanel uses the Xform property.
-          Flam4GUI.XformPanel.XformProperty = System.Windows.DependencyProperty.Register("Xform", typeof(Flam4GUI.Xform), typeof(Flam4GUI.XformPanel));
+          // The Xform dependency property is registered once, by XformPanel's own field: a second
+          // Register of the same name on the same owner would throw here.
           Flam4GUI.XformPanel.XformPanelInitStage = 3;
           return;
         }
@@ -459,7 +458,7 @@ namespace DependencyRegistration
             // user renames it through the combo box text.
             object name = "xform";
             Flam4GUI.Xform xform = new Flam4GUI.Xform();
-            xform.Name = name;
+            xform.set_Name(name);
             Flam4GUI.Xform xform2 = xform;
             ((System.Collections.ObjectModel.Collection<Flam4GUI.Xform>)Flam4GUI.Global.Library.XformLibrary).Add(xform2);
             ((System.Windows.Controls.Primitives.Selector)this.xformBox).SelectedItem = xform2;
@@ -587,7 +586,7 @@ namespace DependencyRegistration
             Object box = ((System.Windows.Controls.Primitives.Selector)xformBox).SelectedItem;
             if (box is Flam4GUI.Xform)
             {
-              ((Flam4GUI.Xform)box).Name = xformBox.Text; return;
+              ((Flam4GUI.Xform)box).set_Name(xformBox.Text); return;
             }
             else return;
           }
@@ -1360,7 +1359,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(string param)
           {
-            ((System.Collections.ObjectModel.Collection<string>)this.newVar.Params).Add(param);
+            ((System.Collections.ObjectModel.Collection<string>)this.newVar.get_Params()).Add(param);
             return null;
           }
         }
@@ -1376,13 +1375,13 @@ namespace DependencyRegistration
             // A fresh GUI definition is built for each imported one. Imports are appended, so
             // loading the same file twice adds duplicates to the shared library.
             Flam4GUI.VariationDef newVar = new Flam4GUI.VariationDef();
-            newVar.Name = v.ko;
+            newVar.set_Name(v.ko);
             // The parameter list gets a new ObservableCollection, so bound lists see later
             // changes. It must exist before the iteration below fills it.
-            newVar.Params = new ObservableCollection<string>();
+            newVar.set_Params(new ObservableCollection<string>());
             // Parameters are appended one by one in file order, which keeps their order.
             Microsoft.FSharp.Collections.ListModule.Iterate<string>(new WindowBindings.VariationParamAdder(newVar), v.kq);
-            newVar.Code = v.kp;
+            newVar.set_Code(v.kp);
             ((System.Collections.ObjectModel.Collection<Flam4GUI.VariationDef>)Flam4GUI.Global.Library.VarLibrary).Add(newVar);
             return null;
           }
@@ -1526,6 +1525,25 @@ namespace DependencyRegistration
             Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.RoutedEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.RoutedEventHandler, System.Windows.RoutedEventArgs>(new WindowBindings.VarCloseButtonClickSubscriber(closeButton), new WindowBindings.VarCloseButtonClickUnsubscriber(closeButton), new WindowBindings.VarCloseButtonHandlerFactory()), new WindowBindings.VarManagerCloseHandler(this.Manager));
             return null;
           }
+        }
+        /// <summary>
+        /// Walks up from the visual hit to the nearest node panel. If the pointer is over that
+        /// node's child box, the node goes into the result cell and the hit test stops; otherwise
+        /// it goes on to the next visual.
+        /// </summary>
+        internal static System.Windows.Media.HitTestResultBehavior jb(Microsoft.FSharp.Core.FSharpRef<Microsoft.FSharp.Core.FSharpOption<System.Windows.UIElement>> result, System.Windows.Media.HitTestResult hit)
+        {
+          System.Windows.DependencyObject visual = hit.VisualHit;
+          while (visual != null && !(visual is Flam4GUI.NodePanel))
+          {
+            visual = System.Windows.Media.VisualTreeHelper.GetParent(visual);
+          }
+          if (visual != null && ((Flam4GUI.NodePanel)visual).ChildBoxHitTest())
+          {
+            result.contents = Microsoft.FSharp.Core.FSharpOption<System.Windows.UIElement>.Some((Flam4GUI.NodePanel)visual);
+            return System.Windows.Media.HitTestResultBehavior.Stop;
+          }
+          return System.Windows.Media.HitTestResultBehavior.Continue;
         }
         [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto, CharSet= System.Runtime.InteropServices.CharSet.Auto), System.Runtime.CompilerServices.SpecialName, Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Closure), System.Serializable]
         internal sealed class HitTestCollector

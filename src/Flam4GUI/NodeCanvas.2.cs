@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
+using DependencyRegistration;
 using Microsoft.FSharp.Core;
 
 namespace Flam4GUI
@@ -12,32 +13,31 @@ namespace Flam4GUI
     {
         internal HashSet<UIElement> descendents = new HashSet<UIElement>();
 
+        public void AddDescendent(UIElement node)
+        {
+            descendents.Add(node);
+        }
+
+        public void RemoveDescendent(UIElement node)
+        {
+            descendents.Remove(node);
+        }
+
         /// <summary>
-        /// Returns null, which is F# None, when nothing lies under the pointer.
+        /// Returns the node whose child box lies under the pointer, or null, which is F# None,
+        /// when there is none.
         /// </summary>
         public FSharpOption<UIElement> GetChildBoxHit()
         {
-            FSharpOption<UIElement> hit = null;
+            FSharpRef<FSharpOption<UIElement>> hit = new FSharpRef<FSharpOption<UIElement>>(null);
             // The position is taken relative to this canvas so that it matches the hit-test
             // coordinates.
             Point mousePos = Mouse.GetPosition(this);
             var hitTestParams = new PointHitTestParameters(mousePos);
-            HitTestResultCallback resultCallback = hitResult =>
-            {
-                if (hitResult != null)
-                {
-                    var element = hitResult.VisualHit as UIElement;
-                    if (element != null)
-                    {
-                        hit = FSharpOption<UIElement>.Some(element);
-                    }
-                }
-                // Stopping after the first result keeps only the topmost visual. If that visual is
-                // not a UIElement, the result stays None.
-                return HitTestResultBehavior.Stop;
-            };
-            VisualTreeHelper.HitTest(this, null, resultCallback, hitTestParams);
-            return hit;
+            // Each visual under the pointer, topmost first, goes to WindowBindings.jb, which keeps
+            // the first node whose child box the pointer is over.
+            VisualTreeHelper.HitTest(this, null, new WindowBindings.HitTestCollector(hit).Invoke, hitTestParams);
+            return hit.contents;
         }
     }
 }

@@ -7,6 +7,8 @@ namespace Flam4GUI
     // The class that holds all static objects and methods
     public class Global
     {
+        internal static int LibraryInitStage;
+
         /// <summary>
         /// Static field initialised once per AppDomain; Init replaces its collections but never the
         /// library object itself, so bindings to Library stay attached.
@@ -32,6 +34,8 @@ namespace Flam4GUI
     // This class holds the collections of all the xforms and variations
     public class GlobalLibrary : DependencyObject
     {
+        internal static int GlobalLibraryInitStage;
+
         /// <summary>
         /// Registered without default metadata, so both collections read as null until Init or a
         /// setter assigns them.
@@ -55,6 +59,8 @@ namespace Flam4GUI
     // This class implements a somewhat specialized representation of a flam4 xform
     public class Xform : DependencyObject
     {
+        internal static int XformInitStage;
+
         /// <summary>
         /// The affine is a plain field, not a dependency property, so replacing Transformation
         /// raises no change notification for bindings.
@@ -121,6 +127,8 @@ namespace Flam4GUI
     //   between two flam4 xforms.
     public class NodeLink : DependencyObject
     {
+        internal static int NodeLinkInitStage;
+
         /// <summary>
         /// Registered as double with no default metadata, so each value reads 0.0 until set.
         /// </summary>
@@ -166,6 +174,8 @@ namespace Flam4GUI
     // This class holds the affine coefficients and matrix
     public class Affine : DependencyObject
     {
+        internal static int AffineInitStage;
+
         /// <summary>
         /// No default is registered, so Matrix reads as the default Matrix3D (identity) until a
         /// coefficient setter runs, which matches the identity field values below.
@@ -315,6 +325,8 @@ namespace Flam4GUI
     // used to hold the variation library of possible variations
     public class VariationDef : DependencyObject
     {
+        internal static int VariationDefInitStage;
+
         // the definition has a name, some parameters, and some code.
         internal static DependencyProperty NameProperty = DependencyProperty.Register("Name", typeof(string), typeof(VariationDef));
         /// <summary>
@@ -368,6 +380,8 @@ namespace Flam4GUI
     // Used to store the variations in the Xform
     public class Variation : DependencyObject
     {
+        internal static int VariationInitStage;
+
         /// <summary>
         /// Null until Definition is set, and only code in this assembly can set it.
         /// </summary>
@@ -390,6 +404,22 @@ namespace Flam4GUI
         }
 
         /// <summary>
+        /// A variation of the definition, with one parameter per parameter name of the definition,
+        /// each starting at 0.
+        /// </summary>
+        public static Variation Create(VariationDef definition)
+        {
+            Variation o = new Variation();
+            o.Definition = definition;
+            o.Params = new ObservableCollection<VariationParameter>();
+            foreach (string name in definition.get_Params())
+            {
+                o.Params.Add(VariationParameter.Create(name, 0.0));
+            }
+            return o;
+        }
+
+        /// <summary>
         /// Throws NullReferenceException while Definition is still null.
         /// </summary>
         public override string ToString()
@@ -403,6 +433,8 @@ namespace Flam4GUI
     // used in the panel for entering the variables.
     public class VariationParameter : DependencyObject
     {
+        internal static int VariationParameterInitStage;
+
         internal static DependencyProperty ParamNameProperty = DependencyProperty.Register("ParamName", typeof(string), typeof(VariationParameter));
         internal static DependencyProperty ParamValueProperty = DependencyProperty.Register("ParamValue", typeof(double), typeof(VariationParameter));
 

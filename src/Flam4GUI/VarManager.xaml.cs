@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
+using DependencyRegistration;
 
 namespace Flam4GUI
 {
@@ -18,15 +19,15 @@ namespace Flam4GUI
         }
 
         /// <summary>
-        /// The markup is loaded only when Loaded fires, not in the constructor, so the child
-        /// elements do not exist until the control is first shown.
+        /// Create has already loaded the markup; the Import and Close buttons are wired when
+        /// Loaded fires, once the named elements can be found.
         /// </summary>
         public void InitializeComponent()
         {
             if (!_contentLoaded)
             {
                 _contentLoaded = true;
-                Loaded += (sender, e) => Application.LoadComponent(this, new Uri(".\\Resources\\VarManager.xaml", UriKind.Relative));
+                Loaded += (sender, e) => new WindowBindings.VarManagerInitializer(this).Invoke(e);
             }
         }
 

@@ -9,6 +9,7 @@ namespace Flam4GUI
     public class XformPanel : UserControl
     {
         internal bool _contentLoaded;
+        internal static int XformPanelInitStage;
 
         internal static DependencyProperty XformProperty =
             DependencyProperty.Register("Xform", typeof(Xform), typeof(XformPanel));
