@@ -1,5 +1,6 @@
 using System.IO;
 using System.Windows.Controls;
+using System.Windows.Input;
 using System.Windows.Markup;
 using DependencyRegistration;
 
@@ -37,7 +38,10 @@ namespace Flam4GUI
             if (!_contentLoaded)
             {
                 _contentLoaded = true;
-                Loaded += (sender, e) => new WindowBindings.NodePanelInitializer(this).Invoke(e);
+                // Loaded fires again each time the panel moves to another parent: wire it once.
+                System.Windows.RoutedEventHandler onFirstLoaded = null;
+                onFirstLoaded = (sender, e) => { Loaded -= onFirstLoaded; new WindowBindings.NodePanelInitializer(this).Invoke(e); };
+                Loaded += onFirstLoaded;
             }
         }
 
@@ -47,7 +51,7 @@ namespace Flam4GUI
         /// </summary>
         public bool ChildBoxHitTest()
         {
-            return ((ResizingCanvas)childBox).IsMouseOver;
+            return ((ResizingCanvas)childBox).InputHitTest(Mouse.GetPosition(childBox)) != null;
         }
 
         /// <summary>

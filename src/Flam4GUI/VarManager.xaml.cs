@@ -20,14 +20,17 @@ namespace Flam4GUI
 
         /// <summary>
         /// Create has already loaded the markup; the Import and Close buttons are wired when
-        /// Loaded fires, once the named elements can be found.
+        /// Loaded first fires, once the named elements can be found.
         /// </summary>
         public void InitializeComponent()
         {
             if (!_contentLoaded)
             {
                 _contentLoaded = true;
-                Loaded += (sender, e) => new WindowBindings.VarManagerInitializer(this).Invoke(e);
+                // Loaded fires again each time the panel moves to another parent: wire it once.
+                RoutedEventHandler onFirstLoaded = null;
+                onFirstLoaded = (sender, e) => { Loaded -= onFirstLoaded; new WindowBindings.VarManagerInitializer(this).Invoke(e); };
+                Loaded += onFirstLoaded;
             }
         }
 

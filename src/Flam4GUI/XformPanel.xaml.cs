@@ -24,7 +24,10 @@ namespace Flam4GUI
             if (!_contentLoaded)
             {
                 _contentLoaded = true;
-                Loaded += (sender, e) => new WindowBindings.XformPanelInitializer(this).Invoke(e);
+                // Loaded fires again each time the panel moves to another parent: wire it once.
+                RoutedEventHandler onFirstLoaded = null;
+                onFirstLoaded = (sender, e) => { Loaded -= onFirstLoaded; new WindowBindings.XformPanelInitializer(this).Invoke(e); };
+                Loaded += onFirstLoaded;
             }
         }
 

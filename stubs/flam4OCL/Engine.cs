@@ -55,9 +55,10 @@ public static class Engine
                     {
                     }
                 }
-                catch (IOException)
+                catch (AggregateException)
                 {
-                    // The client went away without End.
+                    // The client went away without End: RunSynchronously hands on the socket's
+                    // EndOfStreamException or IOException wrapped in an AggregateException.
                 }
             }
         }
