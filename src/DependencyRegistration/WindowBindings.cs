@@ -383,6 +383,7 @@ namespace DependencyRegistration
           {
             ((System.Windows.Controls.Panel)((System.Windows.FrameworkElement)this.Node).Parent).Children.Remove((System.Windows.UIElement)this.Node);
             this.Node.Owner.RemoveDescendent(this.Node);
+            System.ComponentModel.DependencyPropertyDescriptor.FromProperty(System.Windows.Controls.ComboBox.TextProperty, typeof(System.Windows.Controls.ComboBox)).RemoveValueChanged(((System.Windows.FrameworkElement)this.Node).FindName("XformComboBox"), this.Node.XformNameChanged);
             // Handled keeps the click from bubbling to an enclosing node's close handling.
             e.Handled = true;
             return null;
@@ -916,8 +917,9 @@ namespace DependencyRegistration
             System.ComponentModel.DependencyPropertyDescriptor dpd = System.ComponentModel.DependencyPropertyDescriptor.FromProperty(System.Windows.Controls.ComboBox.TextProperty, typeof(System.Windows.Controls.ComboBox));
             // ComboBox exposes no text-changed event. The descriptor hooks value changes of the
             // Text dependency property instead, so typing in the box renames the selected xform.
-            // The handler stays attached for the life of the combo box.
-            dpd.AddValueChanged(xformBox, new System.EventHandler(new WindowBindings.XformNameSync(xformBox).Invoke));
+            // The descriptor holds the box and handler strongly: NodePanelRemover detaches it.
+            this.Node.XformNameChanged = new System.EventHandler(new WindowBindings.XformNameSync(xformBox).Invoke);
+            dpd.AddValueChanged(xformBox, this.Node.XformNameChanged);
             System.Windows.Shapes.Rectangle dragger = (System.Windows.Shapes.Rectangle)((System.Windows.FrameworkElement)this.Node).FindName("MoveThumb");
             // Press, release and move are all wired to the same thumb rectangle. The capture in
             // the press handler keeps the release and moves arriving there.
@@ -1409,7 +1411,7 @@ namespace DependencyRegistration
               WindowBindings.VariationDefImporter func = new WindowBindings.VariationDefImporter();
               // FileMode.Open throws if the file no longer exists. The exception is not caught
               // here, so it escapes the click handler.
-              using (System.IO.FileStream s = File.Open(((Microsoft.Win32.FileDialog)dlg).FileName, FileMode.Open))
+              using (System.IO.FileStream s = File.Open(((Microsoft.Win32.FileDialog)dlg).FileName, FileMode.Open, FileAccess.Read))
               {
                 // The whole library is iterated inside the using block, so every definition is
                 // read and added to the library before the stream is disposed.
@@ -1497,7 +1499,7 @@ namespace DependencyRegistration
             }
             if (parent is System.Windows.Controls.Panel)
             {
-              ((System.Windows.Controls.Panel)parent).Children.Clear();
+              ((System.Windows.Controls.Panel)parent).Children.Remove((System.Windows.UIElement)this.Manager);
               return null;
             }
             // Any other host is treated as an error rather than left open.

@@ -30,10 +30,10 @@ namespace Flam4GUI
 
         public static MainWindow Create()
         {
-            // The stream is never closed, so the file handle stays open. FileMode.Open throws if
-            // the file is missing, and the path depends on the working directory.
-            return (MainWindow)XamlReader.Load(
-                new FileStream(".\\Resources\\MainWindow.xaml", FileMode.Open));
+            // FileMode.Open throws if the file is missing, and the path depends on the working
+            // directory.
+            using (var fs = new FileStream(".\\Resources\\MainWindow.xaml", FileMode.Open, FileAccess.Read))
+                return (MainWindow)XamlReader.Load(fs);
         }
     }
 }

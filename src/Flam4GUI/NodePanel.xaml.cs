@@ -14,6 +14,8 @@ namespace Flam4GUI
         internal double yPos;
         internal NodeCanvas owner;
         internal Canvas childBox;
+        // the xform box's Text handler, detached when the node closes
+        internal System.EventHandler XformNameChanged;
 
         /// <summary>
         /// The fields are assigned after InitializeComponent, but that method only subscribes to
@@ -55,13 +57,13 @@ namespace Flam4GUI
         }
 
         /// <summary>
-        /// The stream opened here is not disposed. Owner is set after XamlReader.Load, so nothing
-        /// that runs during loading can see it.
+        /// Owner is set after XamlReader.Load, so nothing that runs during loading can see it.
         /// </summary>
         public static NodePanel Create(NodeCanvas owner)
         {
-            NodePanel o = (NodePanel)XamlReader.Load(
-                new FileStream(".\\Resources\\NodePanel.xaml", FileMode.Open, FileAccess.Read));
+            NodePanel o;
+            using (var fs = new FileStream(".\\Resources\\NodePanel.xaml", FileMode.Open, FileAccess.Read))
+                o = (NodePanel)XamlReader.Load(fs);
             o.Owner = owner;
             return o;
         }

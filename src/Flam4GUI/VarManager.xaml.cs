@@ -37,8 +37,8 @@ namespace Flam4GUI
         public static VarManager Create()
         {
             // The relative path resolves against the process working directory.
-            var fs = new FileStream(".\\Resources\\VarManager.xaml", FileMode.Open, FileAccess.Read);
-            return (VarManager)XamlReader.Load(fs);
+            using (var fs = new FileStream(".\\Resources\\VarManager.xaml", FileMode.Open, FileAccess.Read))
+                return (VarManager)XamlReader.Load(fs);
         }
     }
 }

@@ -47,8 +47,9 @@ namespace Flam4GUI
         /// </summary>
         public static XformPanel Create(object xform)
         {
-            XformPanel o = (XformPanel)XamlReader.Load(
-                new FileStream(".\\Resources\\XformPanel.xaml", FileMode.Open, FileAccess.Read));
+            XformPanel o;
+            using (var fs = new FileStream(".\\Resources\\XformPanel.xaml", FileMode.Open, FileAccess.Read))
+                o = (XformPanel)XamlReader.Load(fs);
             o.set_Xform(xform);
             return o;
         }
