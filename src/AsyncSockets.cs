@@ -17,7 +17,7 @@ public static class AsyncSockets
     /// Connects through the endpoint's host and port: under Mono a connect to the DnsEndPoint
     /// itself fails.
     /// </summary>
-    public static FSharpAsync<Unit> jt(Socket socket, DnsEndPoint endpoint)
+    public static FSharpAsync<Unit> Connect(Socket socket, DnsEndPoint endpoint)
     {
         return FSharpAsync.AwaitTask(Task.Factory.FromAsync(socket.BeginConnect, socket.EndConnect, endpoint.Host, endpoint.Port, null));
     }
@@ -25,7 +25,7 @@ public static class AsyncSockets
     /// <summary>
     /// Sends the whole content of the memory stream as one message.
     /// </summary>
-    public static FSharpAsync<Unit> js(Socket socket, MemoryStream memoryStream)
+    public static FSharpAsync<Unit> SendMessage(Socket socket, MemoryStream memoryStream)
     {
         byte[] body = memoryStream.ToArray();
         byte[] message = new byte[4 + body.Length];
@@ -37,7 +37,7 @@ public static class AsyncSockets
     /// <summary>
     /// Receives one message and writes it to the target stream.
     /// </summary>
-    public static FSharpAsync<Unit> jr(Socket socket, Stream targetStream)
+    public static FSharpAsync<Unit> ReceiveMessage(Socket socket, Stream targetStream)
     {
         return FSharpAsync.AwaitTask(Receive(new NetworkStream(socket), targetStream));
     }

@@ -32,7 +32,7 @@ public static partial class Program
         /// </summary>
         public override FSharpAsync<Unit> Invoke(Socket socket)
         {
-            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.jt(socket, endpoint), new ConvertAllStep(resolution, renders, quality, converts, socket));
+            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.Connect(socket, endpoint), new ConvertAllStep(resolution, renders, quality, converts, socket));
         }
     }
 }

@@ -23,7 +23,7 @@ public static partial class Program
             MemoryStream memoryStream = new MemoryStream();
             TcpCommands.Command command = new TcpCommands.Command(TcpCommands.command.End);
             Serializer.Serialize(memoryStream, command);
-            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.js(socket, memoryStream), new CloseSocketStep(socket));
+            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.SendMessage(socket, memoryStream), new CloseSocketStep(socket));
         }
     }
 }

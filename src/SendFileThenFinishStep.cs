@@ -6,7 +6,7 @@ using Microsoft.FSharp.Core;
 public static partial class Program
 {
     /// <summary>
-    /// The last step of a render job: it hands the output file to AsyncSockets.jr, then finishes.
+    /// The last step of a render job: it hands the output file to AsyncSockets.ReceiveMessage, then finishes.
     /// </summary>
     internal class SendFileThenFinishStep : FSharpFunc<Unit, FSharpAsync<Unit>>
     {
@@ -22,7 +22,7 @@ public static partial class Program
 
         public override FSharpAsync<Unit> Invoke(Unit unitVar)
         {
-            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.jr(socket, targetStream), new FinishStep());
+            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.ReceiveMessage(socket, targetStream), new FinishStep());
         }
     }
 }

@@ -6,7 +6,7 @@ using Microsoft.FSharp.Core;
 public static partial class Program
 {
     /// <summary>
-    /// The last step of a convert job: it passes the target file to AsyncSockets.jr with the
+    /// The last step of a convert job: it passes the target file to AsyncSockets.ReceiveMessage with the
     /// socket, and then finishes.
     /// </summary>
     internal class SendInputFileStep : FSharpFunc<Unit, FSharpAsync<Unit>>
@@ -23,7 +23,7 @@ public static partial class Program
 
         public override FSharpAsync<Unit> Invoke(Unit unitVar)
         {
-            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.jr(socket, targetStream), new CompletedAsyncStep());
+            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.ReceiveMessage(socket, targetStream), new CompletedAsyncStep());
         }
     }
 }

@@ -70,7 +70,7 @@ public static class Engine
     static bool Answer(Socket socket)
     {
         MemoryStream message = new MemoryStream();
-        FSharpAsync.RunSynchronously(AsyncSockets.jr(socket, message), null, null);
+        FSharpAsync.RunSynchronously(AsyncSockets.ReceiveMessage(socket, message), null, null);
         message.Position = 0;
         TcpCommands.Command command = Serializer.Deserialize<TcpCommands.Command>(message);
         byte[] source = command.Source ?? new byte[0];
@@ -92,7 +92,7 @@ public static class Engine
                 image.Save(reply, Formats.TryGetValue(command.Extension ?? "", out format) ? format : ImageFormat.Png);
             }
         }
-        FSharpAsync.RunSynchronously(AsyncSockets.js(socket, reply), null, null);
+        FSharpAsync.RunSynchronously(AsyncSockets.SendMessage(socket, reply), null, null);
         return true;
     }
 }
