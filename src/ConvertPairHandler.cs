@@ -21,7 +21,7 @@ public static partial class Program
 
         public override FSharpAsync<Unit> Invoke(Tuple<string, string> files)
         {
-            return ExtraTopLevelOperators.DefaultAsyncBuilder.Using(new FileStream(files.Item1, FileMode.Open), new ReceiveConvertedOutputStep(socket, files));
+            return ExtraTopLevelOperators.DefaultAsyncBuilder.Using(new FileStream(files.Item1, FileMode.Open), new ConvertOutputHandler(socket, files));
         }
     }
 }

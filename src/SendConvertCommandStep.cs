@@ -29,7 +29,7 @@ public static partial class Program
             Serializer.Serialize(memoryStream, command);
             // The target stream is handed on so that the file opened by the Using step above stays
             // open until the transfer ends.
-            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.SendMessage(socket, memoryStream), new SendInputFileStep(socket, targetStream));
+            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.SendMessage(socket, memoryStream), new ReceiveConvertedFileStep(socket, targetStream));
         }
     }
 }

@@ -40,7 +40,7 @@ public static partial class Program
             Serializer.Serialize(memoryStream, command);
             // The command is sent before the output file is used, so that step runs only after the
             // send.
-            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.SendMessage(socket, memoryStream), new SendFileThenFinishStep(socket, targetStream));
+            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.SendMessage(socket, memoryStream), new ReceiveRenderedFileStep(socket, targetStream));
         }
     }
 }

@@ -6,16 +6,16 @@ using Microsoft.FSharp.Core;
 public static partial class Program
 {
     /// <summary>
-    /// The last step of a convert job: it passes the target file to AsyncSockets.ReceiveMessage with the
-    /// socket, and then finishes.
+    /// The last step of a render job: it hands the output file to AsyncSockets.ReceiveMessage,
+    /// then finishes.
     /// </summary>
-    internal class SendInputFileStep : FSharpFunc<Unit, FSharpAsync<Unit>>
+    internal class ReceiveRenderedFileStep : FSharpFunc<Unit, FSharpAsync<Unit>>
     {
         public Socket socket;
 
         public FileStream targetStream;
 
-        internal SendInputFileStep(Socket socket, FileStream targetStream)
+        internal ReceiveRenderedFileStep(Socket socket, FileStream targetStream)
         {
             this.socket = socket;
             this.targetStream = targetStream;
@@ -23,7 +23,7 @@ public static partial class Program
 
         public override FSharpAsync<Unit> Invoke(Unit unitVar)
         {
-            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.ReceiveMessage(socket, targetStream), new CompletedAsyncStep());
+            return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(AsyncSockets.ReceiveMessage(socket, targetStream), new FinishStep());
         }
     }
 }

@@ -9,13 +9,13 @@ public static partial class Program
     /// <summary>
     /// Opens, or overwrites, the output file for a convert pair while the input file is still open.
     /// </summary>
-    internal class ReceiveConvertedOutputStep : FSharpFunc<FileStream, FSharpAsync<Unit>>
+    internal class ConvertOutputHandler : FSharpFunc<FileStream, FSharpAsync<Unit>>
     {
         public Socket socket;
 
         public Tuple<string, string> files;
 
-        internal ReceiveConvertedOutputStep(Socket socket, Tuple<string, string> files)
+        internal ConvertOutputHandler(Socket socket, Tuple<string, string> files)
         {
             this.socket = socket;
             this.files = files;
