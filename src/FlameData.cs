@@ -6,29 +6,29 @@ namespace FlameData
     /// </summary>
     public class Affine
     {
-        public float kv;
-        public float kw;
-        public float kx;
-        public float ky;
-        public float kz;
-        public float la;
-        public float lb;
-        public float lc;
-        public float ld;
-        public float le;
-        public float lf;
-        public float lg;
+        public float a;
+        public float b;
+        public float c;
+        public float d;
+        public float e;
+        public float f;
+        public float g;
+        public float h;
+        public float i;
+        public float j;
+        public float k;
+        public float l;
     }
 
     /// <summary>
-    /// A variation as a library file holds it: ko is its name, kp its code, kq its parameter names
-    /// and kr the flag that SaveFlam4's predicate tests.
+    /// A variation as a library file holds it: its name, its code, its parameter names, and kr, the
+    /// flag that SaveFlam4's predicate tests.
     /// </summary>
     public class VariationDef
     {
-        public string ko;
-        public string kp;
-        public Microsoft.FSharp.Collections.FSharpList<string> kq;
+        public string name;
+        public string code;
+        public Microsoft.FSharp.Collections.FSharpList<string> parameters;
         public bool kr;
     }
 }

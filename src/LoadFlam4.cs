@@ -21,9 +21,9 @@ public static class LoadFlam4
         document.Load(stream);
         return ListModule.OfSeq(document.GetElementsByTagName("variation").Cast<XmlElement>().Select(element => new VariationDef
         {
-            ko = element.GetAttribute("name"),
-            kp = element.InnerText,
-            kq = ListModule.OfArray(element.GetAttribute("params").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)),
+            name = element.GetAttribute("name"),
+            code = element.InnerText,
+            parameters = ListModule.OfArray(element.GetAttribute("params").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)),
             kr = false
         }));
     }

@@ -9,60 +9,60 @@ using Microsoft.FSharp.Core;
 public static class SaveFlam4
 {
     /// <summary>
-    /// Builds a coefs element with twelve attributes a to l, taken in order from kv, kw, kx, ky,
-    /// kz, la, lb, lc, ld, le, lf, lg. Invariant culture keeps a dot as decimal separator whatever
-    /// the user's locale, so 0.5 is never written as "0,5".
+    /// Builds a coefs element with twelve attributes a to l, each taken from the field of the same
+    /// name. Invariant culture keeps a dot as decimal separator whatever the user's locale, so 0.5
+    /// is never written as "0,5".
     /// </summary>
     internal static XmlNode BuildCoefsNode(XmlDocument outputXML, Affine coefs)
     {
         XmlNode xmlNode = outputXML.CreateNode(XmlNodeType.Element, "coefs", null);
 
         XmlAttribute attrA = outputXML.CreateAttribute("a");
-        attrA.Value = coefs.kv.ToString(CultureInfo.InvariantCulture);
+        attrA.Value = coefs.a.ToString(CultureInfo.InvariantCulture);
         Helper.op_LessPlus(xmlNode, attrA);
 
         XmlAttribute attrB = outputXML.CreateAttribute("b");
-        attrB.Value = coefs.kw.ToString(CultureInfo.InvariantCulture);
+        attrB.Value = coefs.b.ToString(CultureInfo.InvariantCulture);
         Helper.op_LessPlus(xmlNode, attrB);
 
         XmlAttribute attrC = outputXML.CreateAttribute("c");
-        attrC.Value = coefs.kx.ToString(CultureInfo.InvariantCulture);
+        attrC.Value = coefs.c.ToString(CultureInfo.InvariantCulture);
         Helper.op_LessPlus(xmlNode, attrC);
 
         XmlAttribute attrD = outputXML.CreateAttribute("d");
-        attrD.Value = coefs.ky.ToString(CultureInfo.InvariantCulture);
+        attrD.Value = coefs.d.ToString(CultureInfo.InvariantCulture);
         Helper.op_LessPlus(xmlNode, attrD);
 
         XmlAttribute attrE = outputXML.CreateAttribute("e");
-        attrE.Value = coefs.kz.ToString(CultureInfo.InvariantCulture);
+        attrE.Value = coefs.e.ToString(CultureInfo.InvariantCulture);
         Helper.op_LessPlus(xmlNode, attrE);
 
         XmlAttribute attrF = outputXML.CreateAttribute("f");
-        attrF.Value = coefs.la.ToString(CultureInfo.InvariantCulture);
+        attrF.Value = coefs.f.ToString(CultureInfo.InvariantCulture);
         Helper.op_LessPlus(xmlNode, attrF);
 
         XmlAttribute attrG = outputXML.CreateAttribute("g");
-        attrG.Value = coefs.lb.ToString(CultureInfo.InvariantCulture);
+        attrG.Value = coefs.g.ToString(CultureInfo.InvariantCulture);
         Helper.op_LessPlus(xmlNode, attrG);
 
         XmlAttribute attrH = outputXML.CreateAttribute("h");
-        attrH.Value = coefs.lc.ToString(CultureInfo.InvariantCulture);
+        attrH.Value = coefs.h.ToString(CultureInfo.InvariantCulture);
         Helper.op_LessPlus(xmlNode, attrH);
 
         XmlAttribute attrI = outputXML.CreateAttribute("i");
-        attrI.Value = coefs.ld.ToString(CultureInfo.InvariantCulture);
+        attrI.Value = coefs.i.ToString(CultureInfo.InvariantCulture);
         Helper.op_LessPlus(xmlNode, attrI);
 
         XmlAttribute attrJ = outputXML.CreateAttribute("j");
-        attrJ.Value = coefs.le.ToString(CultureInfo.InvariantCulture);
+        attrJ.Value = coefs.j.ToString(CultureInfo.InvariantCulture);
         Helper.op_LessPlus(xmlNode, attrJ);
 
         XmlAttribute attrK = outputXML.CreateAttribute("k");
-        attrK.Value = coefs.lf.ToString(CultureInfo.InvariantCulture);
+        attrK.Value = coefs.k.ToString(CultureInfo.InvariantCulture);
         Helper.op_LessPlus(xmlNode, attrK);
 
         XmlAttribute attrL = outputXML.CreateAttribute("l");
-        attrL.Value = coefs.lg.ToString(CultureInfo.InvariantCulture);
+        attrL.Value = coefs.l.ToString(CultureInfo.InvariantCulture);
         Helper.op_LessPlus(xmlNode, attrL);
 
         return xmlNode;

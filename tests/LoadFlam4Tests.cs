@@ -19,10 +19,10 @@ public class LoadFlam4Tests
             "<flame><xform><variation name=\"julian\" params=\" power dist\">x = power * dist;</variation></xform></flame>" +
             "</library>");
 
-        Assert.Equal(new[] { "linear", "julian" }, library.Select(v => v.ko));
-        Assert.Empty(library[0].kq);
-        Assert.Equal(new[] { "power", "dist" }, library[1].kq);
-        Assert.Equal(new[] { "x = tx;", "x = power * dist;" }, library.Select(v => v.kp));
+        Assert.Equal(new[] { "linear", "julian" }, library.Select(v => v.name));
+        Assert.Empty(library[0].parameters);
+        Assert.Equal(new[] { "power", "dist" }, library[1].parameters);
+        Assert.Equal(new[] { "x = tx;", "x = power * dist;" }, library.Select(v => v.code));
         Assert.All(library, v => Assert.False(v.kr));
     }
 

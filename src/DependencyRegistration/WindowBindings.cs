@@ -1377,13 +1377,13 @@ namespace DependencyRegistration
             // A fresh GUI definition is built for each imported one. Imports are appended, so
             // loading the same file twice adds duplicates to the shared library.
             Flam4GUI.VariationDef newVar = new Flam4GUI.VariationDef();
-            newVar.set_Name(v.ko);
+            newVar.set_Name(v.name);
             // The parameter list gets a new ObservableCollection, so bound lists see later
             // changes. It must exist before the iteration below fills it.
             newVar.set_Params(new ObservableCollection<string>());
             // Parameters are appended one by one in file order, which keeps their order.
-            Microsoft.FSharp.Collections.ListModule.Iterate<string>(new WindowBindings.VariationParamAdder(newVar), v.kq);
-            newVar.set_Code(v.kp);
+            Microsoft.FSharp.Collections.ListModule.Iterate<string>(new WindowBindings.VariationParamAdder(newVar), v.parameters);
+            newVar.set_Code(v.code);
             ((System.Collections.ObjectModel.Collection<Flam4GUI.VariationDef>)Flam4GUI.Global.Library.VarLibrary).Add(newVar);
             return null;
           }
