@@ -1533,7 +1533,7 @@ namespace DependencyRegistration
         /// node's child box, the node goes into the result cell and the hit test stops; otherwise
         /// it goes on to the next visual.
         /// </summary>
-        internal static System.Windows.Media.HitTestResultBehavior jb(Microsoft.FSharp.Core.FSharpRef<Microsoft.FSharp.Core.FSharpOption<System.Windows.UIElement>> result, System.Windows.Media.HitTestResult hit)
+        internal static System.Windows.Media.HitTestResultBehavior CollectChildBoxHit(Microsoft.FSharp.Core.FSharpRef<Microsoft.FSharp.Core.FSharpOption<System.Windows.UIElement>> result, System.Windows.Media.HitTestResult hit)
         {
           System.Windows.DependencyObject visual = hit.VisualHit;
           while (visual != null && !(visual is Flam4GUI.NodePanel))
@@ -1558,9 +1558,9 @@ namespace DependencyRegistration
           }
           internal System.Windows.Media.HitTestResultBehavior Invoke(System.Windows.Media.HitTestResult result)
           {
-            // The decision whether to continue or stop the hit test is left to jb, which also
-            // receives the shared result cell.
-            return WindowBindings.jb(this.result, result);
+            // The decision whether to continue or stop the hit test is left to CollectChildBoxHit,
+            // which also receives the shared result cell.
+            return WindowBindings.CollectChildBoxHit(this.result, result);
           }
         }
         [System.Serializable]

@@ -34,8 +34,8 @@ namespace Flam4GUI
             // coordinates.
             Point mousePos = Mouse.GetPosition(this);
             var hitTestParams = new PointHitTestParameters(mousePos);
-            // Each visual under the pointer, topmost first, goes to WindowBindings.jb, which keeps
-            // the first node whose child box the pointer is over.
+            // Each visual under the pointer, topmost first, goes to WindowBindings.CollectChildBoxHit,
+            // which keeps the first node whose child box the pointer is over.
             VisualTreeHelper.HitTest(this, null, new WindowBindings.HitTestCollector(hit).Invoke, hitTestParams);
             return hit.contents;
         }
