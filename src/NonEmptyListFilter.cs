@@ -14,9 +14,9 @@ public static partial class Program
         /// <summary>
         /// Keeps only the groups that have at least one token.
         /// </summary>
-        public override bool Invoke(FSharpList<string> item)
+        public override bool Invoke(FSharpList<string> group)
         {
-            int length = item.Length;
+            int length = group.Length;
             return length != 0;
         }
     }

@@ -44,7 +44,7 @@ public static partial class Program
     /// starting from the defaults passed in. The first unknown flag or short group stops parsing,
     /// and any groups after it are ignored.
     /// </summary>
-    internal static Tuple<FSharpList<Tuple<string, string>>, FSharpList<Tuple<string, string>>, float, Tuple<int, int>> ReadCommandLine(FSharpList<Tuple<string, string>> converts, FSharpList<string> renders, FSharpList<string> outputs, float quality, int resolution_0, int resolution_1, FSharpList<FSharpList<string>> groups)
+    internal static Tuple<FSharpList<Tuple<string, string>>, FSharpList<Tuple<string, string>>, float, Tuple<int, int>> ReadCommandLine(FSharpList<Tuple<string, string>> converts, FSharpList<string> renders, FSharpList<string> outputs, float quality, int width, int height, FSharpList<FSharpList<string>> groups)
     {
         while (groups.TailOrNull != null)
         {
@@ -93,8 +93,8 @@ public static partial class Program
                 {
                     break;
                 }
-                resolution_0 = LanguagePrimitives.ParseInt32(values.HeadOrDefault);
-                resolution_1 = LanguagePrimitives.ParseInt32(values.TailOrNull.HeadOrDefault);
+                width = LanguagePrimitives.ParseInt32(values.HeadOrDefault);
+                height = LanguagePrimitives.ParseInt32(values.TailOrNull.HeadOrDefault);
             }
             else
             {
@@ -104,7 +104,7 @@ public static partial class Program
         }
         // Zip pairs each render input with the output at the same position. The two lists must
         // have the same length.
-        Tuple<int, int> resolution = new Tuple<int, int>(resolution_0, resolution_1);
+        Tuple<int, int> resolution = new Tuple<int, int>(width, height);
         return new Tuple<FSharpList<Tuple<string, string>>, FSharpList<Tuple<string, string>>, float, Tuple<int, int>>(converts, ListModule.Zip(renders, outputs), quality, resolution);
     }
 
@@ -141,17 +141,17 @@ public static partial class Program
             RunWindow();
             return 0;
         }
-        Tuple<FSharpList<Tuple<string, string>>, FSharpList<Tuple<string, string>>, float, Tuple<int, int>> tuple = readCommandLine(ArrayModule.ToList(args));
-        Tuple<int, int> item = tuple.Item4;
-        FSharpList<Tuple<string, string>> item2 = tuple.Item2;
-        float item3 = tuple.Item3;
+        Tuple<FSharpList<Tuple<string, string>>, FSharpList<Tuple<string, string>>, float, Tuple<int, int>> commandLine = readCommandLine(ArrayModule.ToList(args));
+        Tuple<int, int> resolution = commandLine.Item4;
+        FSharpList<Tuple<string, string>> renders = commandLine.Item2;
+        float quality = commandLine.Item3;
         // Starts the render engine as a separate process. The workflow then connects to it over
         // TCP.
         System.Diagnostics.Process.Start("flam4OCL.exe");
-        FSharpAsync<Unit> fSharpAsync = ExtraTopLevelOperators.DefaultAsyncBuilder.Delay(new Program.RenderClientWorkflow(item, item2, item3, tuple.Item1));
+        FSharpAsync<Unit> workflow = ExtraTopLevelOperators.DefaultAsyncBuilder.Delay(new Program.RenderClientWorkflow(resolution, renders, quality, commandLine.Item1));
         // Blocks until every job has been sent and the socket is closed, so the process does not
         // exit early.
-        FSharpAsync.RunSynchronously(fSharpAsync, null, null);
+        FSharpAsync.RunSynchronously(workflow, null, null);
         return 0;
     }
 }

@@ -145,11 +145,11 @@ public static class SaveFlam4
         /// <summary>
         /// Only the first three items are folded into the string; the fourth is ignored.
         /// </summary>
-        public override string Invoke(Tuple<float, float, float, float> tupledArg)
+        public override string Invoke(Tuple<float, float, float, float> channels)
         {
-            float first = tupledArg.Item1;
-            float second = tupledArg.Item2;
-            float third = tupledArg.Item3;
+            float first = channels.Item1;
+            float second = channels.Item2;
+            float third = channels.Item3;
             return ListModule.Fold<float, string>(
                 new FloatBitsHexAppender(),
                 "",

@@ -150,7 +150,7 @@ namespace DependencyRegistration
             this.Window = window;
             return;
           }
-          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs _arg1)
+          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
             // The chart is found by its XAML name, so renaming the element in markup breaks this
             // lookup.
@@ -228,7 +228,7 @@ namespace DependencyRegistration
             this.Window = window;
             return;
           }
-          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs _arg2)
+          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
             this.Window.Close();
             return null;
@@ -243,7 +243,7 @@ namespace DependencyRegistration
             this.Window = window;
             return;
           }
-          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs _arg3)
+          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
             // Buttons and menu items are looked up only once the window has loaded, when its named
             // elements can be found.
@@ -453,7 +453,7 @@ namespace DependencyRegistration
             this.xformBox = xformBox;
             return;
           }
-          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs _arg4)
+          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
             // Every new xform starts with the same name, so names in the library can repeat. The
             // user renames it through the combo box text.
@@ -897,7 +897,7 @@ namespace DependencyRegistration
             this.Node = node;
             return;
           }
-          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs _arg5)
+          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
             System.Windows.Controls.Button closeButton = (System.Windows.Controls.Button)((System.Windows.FrameworkElement)this.Node).FindName("CloseButton");
             // Each node's close button removes that node only. The remover captures the node
@@ -1054,7 +1054,7 @@ namespace DependencyRegistration
             this.snapInPanel = snapInPanel;
             return;
           }
-          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs _arg6)
+          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
             // Each click adds another manager instance to the snap-in panel, and an existing one
             // is not reused.
@@ -1128,7 +1128,7 @@ namespace DependencyRegistration
             this.xformVarsPanel = xformVarsPanel;
             return;
           }
-          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs _arg7)
+          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
             // The library list's current selection is cast to a definition and turned into a new
             // variation instance. Adding the same definition twice gives two separate instances.
@@ -1203,7 +1203,7 @@ namespace DependencyRegistration
             this.xformVarsPanel = xformVarsPanel;
             return;
           }
-          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs _arg8)
+          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
             // Only the selected entry is removed. One variation is removed per click.
             object removed = ((System.Windows.Controls.Primitives.Selector)this.xformVarsPanel).SelectedItem;
@@ -1220,7 +1220,7 @@ namespace DependencyRegistration
             this.Panel = panel;
             return;
           }
-          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs _arg9)
+          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
             System.Windows.Controls.Button manageVarsButton = (System.Windows.Controls.Button)((System.Windows.FrameworkElement)this.Panel).FindName("ManageVars");
             System.Windows.Controls.DockPanel snapInPanel = (System.Windows.Controls.DockPanel)((System.Windows.FrameworkElement)this.Panel).FindName("SnapIn");
@@ -1395,7 +1395,7 @@ namespace DependencyRegistration
           {
             return;
           }
-          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs _arg10)
+          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
             bool flag = true;
             Microsoft.Win32.OpenFileDialog dlg = new Microsoft.Win32.OpenFileDialog();
@@ -1487,7 +1487,7 @@ namespace DependencyRegistration
             this.Manager = manager;
             return;
           }
-          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs _arg11)
+          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
             // The manager may be hosted in its own window or snapped into a panel. Closing has to
             // match the host.
@@ -1515,7 +1515,7 @@ namespace DependencyRegistration
             this.Manager = manager;
             return;
           }
-          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs _arg12)
+          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
             System.Windows.Controls.Button importButton = (System.Windows.Controls.Button)((System.Windows.FrameworkElement)this.Manager).FindName("ImportButton");
             // Import writes into the global library and not into this manager, so every open view
@@ -1720,7 +1720,7 @@ namespace DependencyRegistration
             this.Canvas = canvas;
             return;
           }
-          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs _arg13)
+          public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
             // Zoom is attached when the canvas loads. A canvas that never loads never zooms.
             Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.Input.MouseWheelEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.Input.MouseWheelEventHandler, System.Windows.Input.MouseWheelEventArgs>(new WindowBindings.MouseWheelSubscriber(this.Canvas), new WindowBindings.MouseWheelUnsubscriber(this.Canvas), new WindowBindings.MouseWheelHandlerFactory()), new WindowBindings.ZoomHandler(this.Canvas));
