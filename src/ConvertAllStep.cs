@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Net.Sockets;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
@@ -32,7 +31,7 @@ public static partial class Program
         {
             // All converts finish before any render starts, because both share the one socket in
             // sequence.
-            return ExtraTopLevelOperators.DefaultAsyncBuilder.Combine(ExtraTopLevelOperators.DefaultAsyncBuilder.For((IEnumerable<Tuple<string, string>>) converts, new ConvertPairHandler(socket)), ExtraTopLevelOperators.DefaultAsyncBuilder.Delay<Unit>(new RenderAllStep(resolution, renders, quality, socket)));
+            return ExtraTopLevelOperators.DefaultAsyncBuilder.Combine(ExtraTopLevelOperators.DefaultAsyncBuilder.For(converts, new ConvertPairHandler(socket)), ExtraTopLevelOperators.DefaultAsyncBuilder.Delay<Unit>(new RenderAllStep(resolution, renders, quality, socket)));
         }
     }
 }

@@ -16,8 +16,7 @@ public static partial class Program
         /// </summary>
         public override bool Invoke(FSharpList<string> group)
         {
-            int length = group.Length;
-            return length != 0;
+            return group.Length != 0;
         }
     }
 }

@@ -126,7 +126,7 @@ public static partial class Program
     internal static void RunWindow()
     {
         Flam4GUI.MainWindow mainWindow = Flam4GUI.MainWindow.Create();
-        int num = new System.Windows.Application().Run(mainWindow);
+        new System.Windows.Application().Run(mainWindow);
     }
 
     // Note: STAThread is needed for the Windows GUI.

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Net.Sockets;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
@@ -29,7 +28,7 @@ public static partial class Program
         {
             // Renders run one after another in list order. The end command is delayed so it is
             // built only after the last render.
-            return ExtraTopLevelOperators.DefaultAsyncBuilder.Combine(ExtraTopLevelOperators.DefaultAsyncBuilder.For((IEnumerable<Tuple<string, string>>) renders, new RenderPairHandler(resolution, quality, socket)), ExtraTopLevelOperators.DefaultAsyncBuilder.Delay<Unit>(new SendEndCommandStep(socket)));
+            return ExtraTopLevelOperators.DefaultAsyncBuilder.Combine(ExtraTopLevelOperators.DefaultAsyncBuilder.For(renders, new RenderPairHandler(resolution, quality, socket)), ExtraTopLevelOperators.DefaultAsyncBuilder.Delay<Unit>(new SendEndCommandStep(socket)));
         }
     }
 }

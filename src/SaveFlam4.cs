@@ -147,13 +147,10 @@ public static class SaveFlam4
         /// </summary>
         public override string Invoke(Tuple<float, float, float, float> channels)
         {
-            float first = channels.Item1;
-            float second = channels.Item2;
-            float third = channels.Item3;
             return ListModule.Fold<float, string>(
                 new FloatBitsHexAppender(),
                 "",
-                FSharpList<float>.Cons(first, FSharpList<float>.Cons(second, FSharpList<float>.Cons(third, FSharpList<float>.Empty))));
+                FSharpList<float>.Cons(channels.Item1, FSharpList<float>.Cons(channels.Item2, FSharpList<float>.Cons(channels.Item3, FSharpList<float>.Empty))));
         }
     }
 }

@@ -38,7 +38,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.FrameworkElement)this.Window).Loaded += eventDelegate;
+            this.Window.Loaded += eventDelegate;
             return null;
           }
         }
@@ -53,7 +53,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.FrameworkElement)this.Window).Loaded -= eventDelegate;
+            this.Window.Loaded -= eventDelegate;
             return null;
           }
         }
@@ -95,7 +95,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.button).Click += eventDelegate;
+            this.button.Click += eventDelegate;
             return null;
           }
         }
@@ -109,7 +109,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.button).Click -= eventDelegate;
+            this.button.Click -= eventDelegate;
             return null;
           }
         }
@@ -154,11 +154,11 @@ namespace DependencyRegistration
           {
             // The chart is found by its XAML name, so renaming the element in markup breaks this
             // lookup.
-            Flam4GUI.NodeCanvas nodeChart = (Flam4GUI.NodeCanvas)((System.Windows.FrameworkElement)this.Window).FindName("NodeChart");
+            Flam4GUI.NodeCanvas nodeChart = (Flam4GUI.NodeCanvas)this.Window.FindName("NodeChart");
             Flam4GUI.NodePanel n = Flam4GUI.NodePanel.Create(nodeChart);
             // The panel is added to the visible children and also registered as a descendant. Both
             // lists must stay in step, which NodePanelRemover relies on when it undoes both.
-            int ai = ((System.Windows.Controls.Panel)nodeChart).Children.Add(n);
+            nodeChart.Children.Add(n);
             nodeChart.AddDescendent(n);
             return null;
           }
@@ -247,10 +247,10 @@ namespace DependencyRegistration
           {
             // Buttons and menu items are looked up only once the window has loaded, when its named
             // elements can be found.
-            System.Windows.Controls.Button newNodeButton = (System.Windows.Controls.Button)((System.Windows.FrameworkElement)this.Window).FindName("NewNodeButton");
+            System.Windows.Controls.Button newNodeButton = (System.Windows.Controls.Button)this.Window.FindName("NewNodeButton");
             // Each click of the new-node button adds one new top-level node to the chart.
             Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.RoutedEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.RoutedEventHandler, System.Windows.RoutedEventArgs>(new WindowBindings.ButtonClickSubscriber(newNodeButton), new WindowBindings.ButtonClickUnsubscriber(newNodeButton), new WindowBindings.ButtonClickHandlerFactory()), new WindowBindings.NodeChartInitializer(this.Window));
-            System.Windows.Controls.MenuItem menuQuit = (System.Windows.Controls.MenuItem)((System.Windows.FrameworkElement)this.Window).FindName("MenuQuit");
+            System.Windows.Controls.MenuItem menuQuit = (System.Windows.Controls.MenuItem)this.Window.FindName("MenuQuit");
             // Quit closes the main window through the normal Close path.
             Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.RoutedEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.RoutedEventHandler, System.Windows.RoutedEventArgs>(new WindowBindings.MenuQuitClickSubscriber(menuQuit), new WindowBindings.MenuQuitClickUnsubscriber(menuQuit), new WindowBindings.MenuQuitClickHandlerFactory()), new WindowBindings.WindowCloseHandler(this.Window));
             return null;
@@ -267,7 +267,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.FrameworkElement)this.Node).Loaded += eventDelegate;
+            this.Node.Loaded += eventDelegate;
             return null;
           }
         }
@@ -282,7 +282,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.FrameworkElement)this.Node).Loaded -= eventDelegate;
+            this.Node.Loaded -= eventDelegate;
             return null;
           }
         }
@@ -324,7 +324,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.CloseButton).Click += eventDelegate;
+            this.CloseButton.Click += eventDelegate;
             return null;
           }
         }
@@ -338,7 +338,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.CloseButton).Click -= eventDelegate;
+            this.CloseButton.Click -= eventDelegate;
             return null;
           }
         }
@@ -381,9 +381,9 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
-            ((System.Windows.Controls.Panel)((System.Windows.FrameworkElement)this.Node).Parent).Children.Remove((System.Windows.UIElement)this.Node);
+            ((System.Windows.Controls.Panel)this.Node.Parent).Children.Remove(this.Node);
             this.Node.Owner.RemoveDescendent(this.Node);
-            System.ComponentModel.DependencyPropertyDescriptor.FromProperty(System.Windows.Controls.ComboBox.TextProperty, typeof(System.Windows.Controls.ComboBox)).RemoveValueChanged(((System.Windows.FrameworkElement)this.Node).FindName("XformComboBox"), this.Node.XformNameChanged);
+            System.ComponentModel.DependencyPropertyDescriptor.FromProperty(System.Windows.Controls.ComboBox.TextProperty, typeof(System.Windows.Controls.ComboBox)).RemoveValueChanged(this.Node.FindName("XformComboBox"), this.Node.XformNameChanged);
             // Handled keeps the click from bubbling to an enclosing node's close handling.
             e.Handled = true;
             return null;
@@ -399,7 +399,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.newXformButton).Click += eventDelegate;
+            this.newXformButton.Click += eventDelegate;
             return null;
           }
         }
@@ -413,7 +413,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.newXformButton).Click -= eventDelegate;
+            this.newXformButton.Click -= eventDelegate;
             return null;
           }
         }
@@ -457,12 +457,10 @@ namespace DependencyRegistration
           {
             // Every new xform starts with the same name, so names in the library can repeat. The
             // user renames it through the combo box text.
-            object name = "xform";
             Flam4GUI.Xform xform = new Flam4GUI.Xform();
-            xform.set_Name(name);
-            Flam4GUI.Xform xform2 = xform;
-            ((System.Collections.ObjectModel.Collection<Flam4GUI.Xform>)Flam4GUI.Global.Library.XformLibrary).Add(xform2);
-            ((System.Windows.Controls.Primitives.Selector)this.xformBox).SelectedItem = xform2;
+            xform.set_Name("xform");
+            Flam4GUI.Global.Library.XformLibrary.Add(xform);
+            this.xformBox.SelectedItem = xform;
             return null;
           }
         }
@@ -476,7 +474,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.Controls.SelectionChangedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.Selector)this.xformBox).SelectionChanged += eventDelegate;
+            this.xformBox.SelectionChanged += eventDelegate;
             return null;
           }
         }
@@ -490,7 +488,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.Controls.SelectionChangedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.Selector)this.xformBox).SelectionChanged -= eventDelegate;
+            this.xformBox.SelectionChanged -= eventDelegate;
             return null;
           }
         }
@@ -541,33 +539,33 @@ namespace DependencyRegistration
             System.Collections.IList removedItems = e.RemovedItems;
             // RemovedItems is empty on the first selection or after clearing. The previous item is
             // then null, and every revert below restores null.
-            object state = ((System.Collections.ICollection)removedItems).Count == 0 ? (object)null : removedItems[0];
-            object obj = ((System.Windows.Controls.Primitives.Selector)this.xformBox).SelectedItem;
+            object state = removedItems.Count == 0 ? null : removedItems[0];
+            object obj = this.xformBox.SelectedItem;
             // The "new xform" entry is a button container rather than a real choice. Selecting it
             // snaps back to the previous item; the xform itself is created by the button's Click
             // handler.
             if (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<object>(obj, this.newXformButtonContainer))
             {
-              ((System.Windows.Controls.Primitives.Selector)this.xformBox).SelectedItem = state;
+              this.xformBox.SelectedItem = state;
               return null;
             }
             // A real Xform replaces whatever editor the selector held with a fresh XformPanel. At
             // most one editor is shown at a time.
             if (obj is Flam4GUI.Xform)
             {
-              ((System.Windows.Controls.Panel)this.selector).Children.Clear();
-              int au = ((System.Windows.Controls.Panel)this.selector).Children.Add(Flam4GUI.XformPanel.Create(obj));
+              this.selector.Children.Clear();
+              this.selector.Children.Add(Flam4GUI.XformPanel.Create(obj));
               return null;
             }
             // A null selection (for example when the selected item left the list) restores the
             // previous item instead of leaving the box empty.
             if (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<object>(obj, null))
             {
-              ((System.Windows.Controls.Primitives.Selector)this.xformBox).SelectedItem = state;
+              this.xformBox.SelectedItem = state;
               return null;
             }
-            ((System.Windows.Controls.Panel)this.selector).Children.Clear();
-            ((System.Windows.Controls.Primitives.Selector)this.xformBox).SelectedItem = this.noneContainer;
+            this.selector.Children.Clear();
+            this.xformBox.SelectedItem = this.noneContainer;
             return null;
           }
         }
@@ -584,12 +582,11 @@ namespace DependencyRegistration
           {
             // Only a real Xform is renamed. When the none or new-xform entry is selected, text
             // changes are ignored.
-            Object box = ((System.Windows.Controls.Primitives.Selector)xformBox).SelectedItem;
-            if (box is Flam4GUI.Xform)
+            object selected = xformBox.SelectedItem;
+            if (selected is Flam4GUI.Xform)
             {
-              ((Flam4GUI.Xform)box).set_Name(xformBox.Text); return;
+              ((Flam4GUI.Xform)selected).set_Name(xformBox.Text);
             }
-            else return;
           }
         }
         internal class MoveThumbMouseDownSubscriber : Microsoft.FSharp.Core.FSharpFunc<System.Windows.Input.MouseButtonEventHandler, Microsoft.FSharp.Core.Unit>
@@ -602,7 +599,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.Input.MouseButtonEventHandler eventDelegate)
           {
-            ((System.Windows.UIElement)this.dragger).MouseLeftButtonDown += eventDelegate;
+            this.dragger.MouseLeftButtonDown += eventDelegate;
             return null;
           }
         }
@@ -616,7 +613,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.Input.MouseButtonEventHandler eventDelegate)
           {
-            ((System.Windows.UIElement)this.dragger).MouseLeftButtonDown -= eventDelegate;
+            this.dragger.MouseLeftButtonDown -= eventDelegate;
             return null;
           }
         }
@@ -663,12 +660,12 @@ namespace DependencyRegistration
             // Capturing the mouse on the thumb routes move and up events to it even when the
             // pointer outruns the small rectangle during a fast drag. Without the capture the drag
             // would stall and the drop would be missed.
-            bool flag = ((System.Windows.Input.MouseEventArgs)e).MouseDevice.Capture(this.dragger);
+            e.MouseDevice.Capture(this.dragger);
             // The press point is stored in the parent's coordinates. It is the starting reference
             // that NodeDragMoveHandler subtracts from.
-            this.Node.oldPosX = ((System.Windows.Input.MouseEventArgs)e).GetPosition((System.Windows.IInputElement)(System.Windows.UIElement)((System.Windows.FrameworkElement)this.Node).Parent).X;
-            this.Node.oldPosY = ((System.Windows.Input.MouseEventArgs)e).GetPosition((System.Windows.IInputElement)(System.Windows.UIElement)((System.Windows.FrameworkElement)this.Node).Parent).Y;
-            ((System.Windows.RoutedEventArgs)e).Handled = true;
+            this.Node.oldPosX = e.GetPosition((System.Windows.UIElement)this.Node.Parent).X;
+            this.Node.oldPosY = e.GetPosition((System.Windows.UIElement)this.Node.Parent).Y;
+            e.Handled = true;
             return null;
           }
         }
@@ -682,7 +679,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.Input.MouseButtonEventHandler eventDelegate)
           {
-            ((System.Windows.UIElement)this.dragger).MouseLeftButtonUp += eventDelegate;
+            this.dragger.MouseLeftButtonUp += eventDelegate;
             return null;
           }
         }
@@ -696,7 +693,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.Input.MouseButtonEventHandler eventDelegate)
           {
-            ((System.Windows.UIElement)this.dragger).MouseLeftButtonUp -= eventDelegate;
+            this.dragger.MouseLeftButtonUp -= eventDelegate;
             return null;
           }
         }
@@ -741,11 +738,9 @@ namespace DependencyRegistration
           {
             // The capture taken in NodeDragStarter is released first, so later mouse input goes
             // back to normal hit testing.
-            bool flag = ((System.Windows.Input.MouseEventArgs)e).MouseDevice.Capture(null);
-            Tuple<Point, Point> tuple;
-            Point point;
-            Point point2;
-            int ai;
+            e.MouseDevice.Capture(null);
+            Point dropPoint;
+            Point grabPoint;
             // Looks for a node child box under the pointer. An F# None arrives here as null, which
             // means the drop landed on no child box.
             Microsoft.FSharp.Core.FSharpOption<System.Windows.UIElement> childBoxHit = this.Node.Owner.GetChildBoxHit();
@@ -756,39 +751,33 @@ namespace DependencyRegistration
               // Both points are read before the node is removed from its old parent. The grab
               // offset inside the node must be read while the node is still in the tree, so its
               // layout position is current.
-              point = System.Windows.Input.Mouse.GetPosition(this.Node.Owner);
-              point2 = ((System.Windows.Input.MouseEventArgs)e).GetPosition(this.Node);
-              ((System.Windows.Controls.Panel)((System.Windows.FrameworkElement)this.Node).Parent).Children.Remove((System.Windows.UIElement)this.Node);
-              ai = ((System.Windows.Controls.Panel)this.Node.Owner).Children.Add(this.Node);
-              tuple = new Tuple<Point, Point>(point, point2);
+              dropPoint = System.Windows.Input.Mouse.GetPosition(this.Node.Owner);
+              grabPoint = e.GetPosition(this.Node);
+              ((System.Windows.Controls.Panel)this.Node.Parent).Children.Remove(this.Node);
+              this.Node.Owner.Children.Add(this.Node);
             }
             else
             {
               // The hit element is cast to NodePanel, so the hit search must only ever return node
               // panels. Its ChildBox must already be set, which NodePanelInitializer does on load.
-              System.Windows.UIElement value = childBoxHit.Value;
-              System.Windows.Controls.Canvas hitBox = ((Flam4GUI.NodePanel)value).ChildBox;
-              point = System.Windows.Input.Mouse.GetPosition(hitBox);
-              point2 = ((System.Windows.Input.MouseEventArgs)e).GetPosition(this.Node);
-              System.Windows.Controls.Canvas targetBox = ((Flam4GUI.NodePanel)value).ChildBox;
-              ((System.Windows.Controls.Panel)((System.Windows.FrameworkElement)this.Node).Parent).Children.Remove((System.Windows.UIElement)this.Node);
+              System.Windows.Controls.Canvas targetBox = ((Flam4GUI.NodePanel)childBoxHit.Value).ChildBox;
+              dropPoint = System.Windows.Input.Mouse.GetPosition(targetBox);
+              grabPoint = e.GetPosition(this.Node);
+              ((System.Windows.Controls.Panel)this.Node.Parent).Children.Remove(this.Node);
               // The node becomes a child of the target node's child box. That nests it inside that
               // node.
-              ai = ((System.Windows.Controls.Panel)targetBox).Children.Add(this.Node);
-              tuple = new Tuple<Point, Point>(point, point2);
+              targetBox.Children.Add(this.Node);
             }
-            point = tuple.Item1;
-            point2 = tuple.Item2;
             // New top-left = drop point in the new parent minus the point where the node was
             // grabbed, so the node keeps the same offset under the cursor. Example: a drop at
             // (300, 200) in the target with a grab at (20, 10) inside the node places it at Left
             // 280, Top 190.
-            double x = point.X - point2.X;
-            double y = point.Y - point2.Y;
+            double x = dropPoint.X - grabPoint.X;
+            double y = dropPoint.Y - grabPoint.Y;
             System.Windows.Controls.Canvas.SetLeft(this.Node, x);
             System.Windows.Controls.Canvas.SetTop(this.Node, y);
-            ((System.Windows.UIElement)((System.Windows.FrameworkElement)this.Node).Parent).Measure(new System.Windows.Size());
-            ((System.Windows.RoutedEventArgs)e).Handled = true;
+            ((System.Windows.UIElement)this.Node.Parent).Measure(new System.Windows.Size());
+            e.Handled = true;
             return null;
           }
         }
@@ -802,7 +791,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.Input.MouseEventHandler eventDelegate)
           {
-            ((System.Windows.UIElement)this.dragger).MouseMove += eventDelegate;
+            this.dragger.MouseMove += eventDelegate;
             return null;
           }
         }
@@ -816,7 +805,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.Input.MouseEventHandler eventDelegate)
           {
-            ((System.Windows.UIElement)this.dragger).MouseMove -= eventDelegate;
+            this.dragger.MouseMove -= eventDelegate;
             return null;
           }
         }
@@ -867,14 +856,14 @@ namespace DependencyRegistration
             // Positions are measured against the node's current parent, the same element used for
             // oldPosX/oldPosY in NodeDragStarter. The two must stay in the same coordinate space
             // or the delta is meaningless.
-            double newPosX = ((System.Windows.Input.MouseEventArgs)e).GetPosition((System.Windows.IInputElement)(System.Windows.UIElement)((System.Windows.FrameworkElement)this.Node).Parent).X;
-            double newPosY = ((System.Windows.Input.MouseEventArgs)e).GetPosition((System.Windows.IInputElement)(System.Windows.UIElement)((System.Windows.FrameworkElement)this.Node).Parent).Y;
-            double left = System.Windows.Controls.Canvas.GetLeft((System.Windows.UIElement)this.Node);
+            double newPosX = e.GetPosition((System.Windows.UIElement)this.Node.Parent).X;
+            double newPosY = e.GetPosition((System.Windows.UIElement)this.Node.Parent).Y;
+            double left = System.Windows.Controls.Canvas.GetLeft(this.Node);
             // Canvas.GetLeft returns NaN for a node whose Left was never set, so NaN counts as 0.
             // Without this the first drag would make the position NaN and the node would vanish
             // from layout. Example: oldPosX 100, newPosX 112 and Left unset give a new Left of 12.
             double l = (newPosX - this.Node.oldPosX) + (double.IsNaN(left) ? 0.0 : left);
-            double top = System.Windows.Controls.Canvas.GetTop((System.Windows.UIElement)this.Node);
+            double top = System.Windows.Controls.Canvas.GetTop(this.Node);
             // Same rule as the horizontal axis, with NaN Top treated as 0.
             double t = (newPosY - this.Node.oldPosY) + (double.IsNaN(top) ? 0.0 : top);
             // The reference point is advanced on every move, so each event adds only the movement
@@ -884,7 +873,7 @@ namespace DependencyRegistration
             this.Node.oldPosY = newPosY;
             System.Windows.Controls.Canvas.SetLeft(this.Node, l);
             System.Windows.Controls.Canvas.SetTop(this.Node, t);
-            ((System.Windows.RoutedEventArgs)e).Handled = true;
+            e.Handled = true;
             return null;
           }
         }
@@ -899,17 +888,17 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
-            System.Windows.Controls.Button closeButton = (System.Windows.Controls.Button)((System.Windows.FrameworkElement)this.Node).FindName("CloseButton");
+            System.Windows.Controls.Button closeButton = (System.Windows.Controls.Button)this.Node.FindName("CloseButton");
             // Each node's close button removes that node only. The remover captures the node
             // instance.
             Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.RoutedEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.RoutedEventHandler, System.Windows.RoutedEventArgs>(new WindowBindings.CloseButtonClickSubscriber(closeButton), new WindowBindings.CloseButtonClickUnsubscriber(closeButton), new WindowBindings.CloseButtonClickHandlerFactory()), new WindowBindings.NodePanelRemover(this.Node));
-            object newXformButtonContainer = ((System.Windows.FrameworkElement)this.Node).FindName("NewXformButtonContainer");
+            object newXformButtonContainer = this.Node.FindName("NewXformButtonContainer");
             // All lookups use names from the node's XAML namescope, so the names in the markup
             // must match these strings exactly.
-            System.Windows.Controls.ComboBox xformBox = (System.Windows.Controls.ComboBox)((System.Windows.FrameworkElement)this.Node).FindName("XformComboBox");
-            System.Windows.Controls.Button newXformButton = (System.Windows.Controls.Button)((System.Windows.FrameworkElement)this.Node).FindName("NewXformButton");
-            System.Windows.Controls.DockPanel selector = (System.Windows.Controls.DockPanel)((System.Windows.FrameworkElement)this.Node).FindName("XformSelector");
-            System.Windows.Controls.ComboBoxItem noneContainer = (System.Windows.Controls.ComboBoxItem)((System.Windows.FrameworkElement)this.Node).FindName("NoneContainer");
+            System.Windows.Controls.ComboBox xformBox = (System.Windows.Controls.ComboBox)this.Node.FindName("XformComboBox");
+            System.Windows.Controls.Button newXformButton = (System.Windows.Controls.Button)this.Node.FindName("NewXformButton");
+            System.Windows.Controls.DockPanel selector = (System.Windows.Controls.DockPanel)this.Node.FindName("XformSelector");
+            System.Windows.Controls.ComboBoxItem noneContainer = (System.Windows.Controls.ComboBoxItem)this.Node.FindName("NoneContainer");
             Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.RoutedEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.RoutedEventHandler, System.Windows.RoutedEventArgs>(new WindowBindings.NewXformButtonClickSubscriber(newXformButton), new WindowBindings.NewXformButtonClickUnsubscriber(newXformButton), new WindowBindings.NewXformButtonHandlerFactory()), new WindowBindings.NewXformAdder(xformBox));
             // The selection handler needs both the new-xform container and the none container, so
             // it can recognise these special entries by reference.
@@ -920,7 +909,7 @@ namespace DependencyRegistration
             // The descriptor holds the box and handler strongly: NodePanelRemover detaches it.
             this.Node.XformNameChanged = new System.EventHandler(new WindowBindings.XformNameSync(xformBox).Invoke);
             dpd.AddValueChanged(xformBox, this.Node.XformNameChanged);
-            System.Windows.Shapes.Rectangle dragger = (System.Windows.Shapes.Rectangle)((System.Windows.FrameworkElement)this.Node).FindName("MoveThumb");
+            System.Windows.Shapes.Rectangle dragger = (System.Windows.Shapes.Rectangle)this.Node.FindName("MoveThumb");
             // Press, release and move are all wired to the same thumb rectangle. The capture in
             // the press handler keeps the release and moves arriving there.
             Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.Input.MouseButtonEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.Input.MouseButtonEventHandler, System.Windows.Input.MouseButtonEventArgs>(new WindowBindings.MoveThumbMouseDownSubscriber(dragger), new WindowBindings.MoveThumbMouseDownUnsubscriber(dragger), new WindowBindings.MouseButtonHandlerFactory()), new WindowBindings.NodeDragStarter(this.Node, dragger));
@@ -928,7 +917,7 @@ namespace DependencyRegistration
             Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.Input.MouseEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.Input.MouseEventHandler, System.Windows.Input.MouseEventArgs>(new WindowBindings.MoveThumbMouseMoveSubscriber(dragger), new WindowBindings.MoveThumbMouseMoveUnsubscriber(dragger), new WindowBindings.MouseMoveHandlerFactory()), new WindowBindings.NodeDragMoveHandler(this.Node));
             // ChildBox is set when the node loads. Drops onto this node as a target depend on it
             // being non-null, so the node must have loaded before it can receive nested nodes.
-            this.Node.ChildBox = (System.Windows.Controls.Canvas)((System.Windows.FrameworkElement)this.Node).FindName("ChildrenBox");
+            this.Node.ChildBox = (System.Windows.Controls.Canvas)this.Node.FindName("ChildrenBox");
             return null;
           }
         }
@@ -943,7 +932,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.FrameworkElement)this.Panel).Loaded += eventDelegate;
+            this.Panel.Loaded += eventDelegate;
             return null;
           }
         }
@@ -958,7 +947,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.FrameworkElement)this.Panel).Loaded -= eventDelegate;
+            this.Panel.Loaded -= eventDelegate;
             return null;
           }
         }
@@ -1000,7 +989,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.manageVarsButton).Click += eventDelegate;
+            this.manageVarsButton.Click += eventDelegate;
             return null;
           }
         }
@@ -1014,7 +1003,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.manageVarsButton).Click -= eventDelegate;
+            this.manageVarsButton.Click -= eventDelegate;
             return null;
           }
         }
@@ -1058,7 +1047,7 @@ namespace DependencyRegistration
           {
             // Each click adds another manager instance to the snap-in panel, and an existing one
             // is not reused.
-            int ai = ((System.Windows.Controls.Panel)this.snapInPanel).Children.Add(Flam4GUI.VarManager.Create());
+            this.snapInPanel.Children.Add(Flam4GUI.VarManager.Create());
             return null;
           }
         }
@@ -1072,7 +1061,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.addButton).Click += eventDelegate;
+            this.addButton.Click += eventDelegate;
             return null;
           }
         }
@@ -1086,7 +1075,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.addButton).Click -= eventDelegate;
+            this.addButton.Click -= eventDelegate;
             return null;
           }
         }
@@ -1132,10 +1121,10 @@ namespace DependencyRegistration
           {
             // The library list's current selection is cast to a definition and turned into a new
             // variation instance. Adding the same definition twice gives two separate instances.
-            Flam4GUI.Variation i = Flam4GUI.Variation.Create((Flam4GUI.VariationDef)((System.Windows.Controls.Primitives.Selector)this.varLibraryPanel).SelectedItem);
+            Flam4GUI.Variation i = Flam4GUI.Variation.Create((Flam4GUI.VariationDef)this.varLibraryPanel.SelectedItem);
             // The returned index is not used. The variation is appended to the end of the xform's
             // list.
-            int ai = ((System.Windows.Controls.ItemsControl)this.xformVarsPanel).Items.Add(i);
+            this.xformVarsPanel.Items.Add(i);
             return null;
           }
         }
@@ -1149,7 +1138,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.removeButton).Click += eventDelegate;
+            this.removeButton.Click += eventDelegate;
             return null;
           }
         }
@@ -1163,7 +1152,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.removeButton).Click -= eventDelegate;
+            this.removeButton.Click -= eventDelegate;
             return null;
           }
         }
@@ -1206,8 +1195,8 @@ namespace DependencyRegistration
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
             // Only the selected entry is removed. One variation is removed per click.
-            object removed = ((System.Windows.Controls.Primitives.Selector)this.xformVarsPanel).SelectedItem;
-            ((System.Windows.Controls.ItemsControl)this.xformVarsPanel).Items.Remove(removed);
+            object removed = this.xformVarsPanel.SelectedItem;
+            this.xformVarsPanel.Items.Remove(removed);
             return null;
           }
         }
@@ -1222,14 +1211,14 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
-            System.Windows.Controls.Button manageVarsButton = (System.Windows.Controls.Button)((System.Windows.FrameworkElement)this.Panel).FindName("ManageVars");
-            System.Windows.Controls.DockPanel snapInPanel = (System.Windows.Controls.DockPanel)((System.Windows.FrameworkElement)this.Panel).FindName("SnapIn");
+            System.Windows.Controls.Button manageVarsButton = (System.Windows.Controls.Button)this.Panel.FindName("ManageVars");
+            System.Windows.Controls.DockPanel snapInPanel = (System.Windows.Controls.DockPanel)this.Panel.FindName("SnapIn");
             // The snap-in panel receives a new manager on every click of ManageVars.
             Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.RoutedEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.RoutedEventHandler, System.Windows.RoutedEventArgs>(new WindowBindings.ManageVarsClickSubscriber(manageVarsButton), new WindowBindings.ManageVarsClickUnsubscriber(manageVarsButton), new WindowBindings.ManageVarsHandlerFactory()), new WindowBindings.SnapInVarManagerAdder(snapInPanel));
-            System.Windows.Controls.Button addButton = (System.Windows.Controls.Button)((System.Windows.FrameworkElement)this.Panel).FindName("AddButton");
-            System.Windows.Controls.Button removeButton = (System.Windows.Controls.Button)((System.Windows.FrameworkElement)this.Panel).FindName("RemoveButton");
-            System.Windows.Controls.ListBox varLibraryPanel = (System.Windows.Controls.ListBox)((System.Windows.FrameworkElement)this.Panel).FindName("VarLibrary");
-            System.Windows.Controls.ListBox xformVarsPanel = (System.Windows.Controls.ListBox)((System.Windows.FrameworkElement)this.Panel).FindName("XformVars");
+            System.Windows.Controls.Button addButton = (System.Windows.Controls.Button)this.Panel.FindName("AddButton");
+            System.Windows.Controls.Button removeButton = (System.Windows.Controls.Button)this.Panel.FindName("RemoveButton");
+            System.Windows.Controls.ListBox varLibraryPanel = (System.Windows.Controls.ListBox)this.Panel.FindName("VarLibrary");
+            System.Windows.Controls.ListBox xformVarsPanel = (System.Windows.Controls.ListBox)this.Panel.FindName("XformVars");
             // Add and Remove both act on the XformVars list of this panel only.
             Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.RoutedEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.RoutedEventHandler, System.Windows.RoutedEventArgs>(new WindowBindings.AddButtonClickSubscriber(addButton), new WindowBindings.AddButtonClickUnsubscriber(addButton), new WindowBindings.AddButtonHandlerFactory()), new WindowBindings.VariationAdder(varLibraryPanel, xformVarsPanel));
             Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.RoutedEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.RoutedEventHandler, System.Windows.RoutedEventArgs>(new WindowBindings.RemoveButtonClickSubscriber(removeButton), new WindowBindings.RemoveButtonClickUnsubscriber(removeButton), new WindowBindings.RemoveButtonHandlerFactory()), new WindowBindings.XformVarRemover(xformVarsPanel));
@@ -1247,7 +1236,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.FrameworkElement)this.Manager).Loaded += eventDelegate;
+            this.Manager.Loaded += eventDelegate;
             return null;
           }
         }
@@ -1262,7 +1251,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.FrameworkElement)this.Manager).Loaded -= eventDelegate;
+            this.Manager.Loaded -= eventDelegate;
             return null;
           }
         }
@@ -1304,7 +1293,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.importButton).Click += eventDelegate;
+            this.importButton.Click += eventDelegate;
             return null;
           }
         }
@@ -1318,7 +1307,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.importButton).Click -= eventDelegate;
+            this.importButton.Click -= eventDelegate;
             return null;
           }
         }
@@ -1361,7 +1350,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(string param)
           {
-            ((System.Collections.ObjectModel.Collection<string>)this.newVar.get_Params()).Add(param);
+            this.newVar.get_Params().Add(param);
             return null;
           }
         }
@@ -1384,7 +1373,7 @@ namespace DependencyRegistration
             // Parameters are appended one by one in file order, which keeps their order.
             Microsoft.FSharp.Collections.ListModule.Iterate<string>(new WindowBindings.VariationParamAdder(newVar), v.parameters);
             newVar.set_Code(v.code);
-            ((System.Collections.ObjectModel.Collection<Flam4GUI.VariationDef>)Flam4GUI.Global.Library.VarLibrary).Add(newVar);
+            Flam4GUI.Global.Library.VarLibrary.Add(newVar);
             return null;
           }
         }
@@ -1397,25 +1386,24 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
-            bool flag = true;
             Microsoft.Win32.OpenFileDialog dlg = new Microsoft.Win32.OpenFileDialog();
             dlg.DefaultExt = ".code";
             dlg.Filter = "Code library (.code)|*.code|Import from flame (.flam4)|*.flam4|XML file (.xml)|*.xml";
-            bool? result = ((Microsoft.Win32.CommonDialog)dlg).ShowDialog();
+            bool? result = dlg.ShowDialog();
             // ShowDialog returns a nullable bool. The import runs only when it is present and
             // true; cancel (false) or a null result skips it.
-            if (result.HasValue == flag && result.Value == flag)
+            if (result.HasValue && result.Value)
             {
               // One importer instance is reused for every definition in the file. It holds no
               // state between calls.
-              WindowBindings.VariationDefImporter func = new WindowBindings.VariationDefImporter();
+              WindowBindings.VariationDefImporter importer = new WindowBindings.VariationDefImporter();
               // FileMode.Open throws if the file no longer exists. The exception is not caught
               // here, so it escapes the click handler.
-              using (System.IO.FileStream s = File.Open(((Microsoft.Win32.FileDialog)dlg).FileName, FileMode.Open, FileAccess.Read))
+              using (System.IO.FileStream s = File.Open(dlg.FileName, FileMode.Open, FileAccess.Read))
               {
                 // The whole library is iterated inside the using block, so every definition is
                 // read and added to the library before the stream is disposed.
-                Microsoft.FSharp.Collections.ListModule.Iterate<FlameData.VariationDef>(func, LoadFlam4.OpenLibrary(s));
+                Microsoft.FSharp.Collections.ListModule.Iterate<FlameData.VariationDef>(importer, LoadFlam4.OpenLibrary(s));
               }
               return null;
             }
@@ -1432,7 +1420,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.closeButton).Click += eventDelegate;
+            this.closeButton.Click += eventDelegate;
             return null;
           }
         }
@@ -1446,7 +1434,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.Controls.Primitives.ButtonBase)this.closeButton).Click -= eventDelegate;
+            this.closeButton.Click -= eventDelegate;
             return null;
           }
         }
@@ -1491,7 +1479,7 @@ namespace DependencyRegistration
           {
             // The manager may be hosted in its own window or snapped into a panel. Closing has to
             // match the host.
-            DependencyObject parent = ((System.Windows.FrameworkElement)this.Manager).Parent;
+            DependencyObject parent = this.Manager.Parent;
             if (parent is System.Windows.Window)
             {
               ((System.Windows.Window)parent).Close();
@@ -1499,7 +1487,7 @@ namespace DependencyRegistration
             }
             if (parent is System.Windows.Controls.Panel)
             {
-              ((System.Windows.Controls.Panel)parent).Children.Remove((System.Windows.UIElement)this.Manager);
+              ((System.Windows.Controls.Panel)parent).Children.Remove(this.Manager);
               return null;
             }
             // Any other host is treated as an error rather than left open.
@@ -1517,11 +1505,11 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventArgs e)
           {
-            System.Windows.Controls.Button importButton = (System.Windows.Controls.Button)((System.Windows.FrameworkElement)this.Manager).FindName("ImportButton");
+            System.Windows.Controls.Button importButton = (System.Windows.Controls.Button)this.Manager.FindName("ImportButton");
             // Import writes into the global library and not into this manager, so every open view
             // of the library updates.
             Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.RoutedEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.RoutedEventHandler, System.Windows.RoutedEventArgs>(new WindowBindings.ImportButtonClickSubscriber(importButton), new WindowBindings.ImportButtonClickUnsubscriber(importButton), new WindowBindings.ImportButtonHandlerFactory()), new WindowBindings.ImportFileOpener());
-            System.Windows.Controls.Button closeButton = (System.Windows.Controls.Button)((System.Windows.FrameworkElement)this.Manager).FindName("CloseButton");
+            System.Windows.Controls.Button closeButton = (System.Windows.Controls.Button)this.Manager.FindName("CloseButton");
             // The close handler captures this manager so it can decide how to close itself from
             // its own parent.
             Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.RoutedEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.RoutedEventHandler, System.Windows.RoutedEventArgs>(new WindowBindings.VarCloseButtonClickSubscriber(closeButton), new WindowBindings.VarCloseButtonClickUnsubscriber(closeButton), new WindowBindings.VarCloseButtonHandlerFactory()), new WindowBindings.VarManagerCloseHandler(this.Manager));
@@ -1574,7 +1562,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.FrameworkElement)this.Canvas).Loaded += eventDelegate;
+            this.Canvas.Loaded += eventDelegate;
             return null;
           }
         }
@@ -1589,7 +1577,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.RoutedEventHandler eventDelegate)
           {
-            ((System.Windows.FrameworkElement)this.Canvas).Loaded -= eventDelegate;
+            this.Canvas.Loaded -= eventDelegate;
             return null;
           }
         }
@@ -1632,7 +1620,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.Input.MouseWheelEventHandler eventDelegate)
           {
-            ((System.Windows.UIElement)this.Canvas).MouseWheel += eventDelegate;
+            this.Canvas.MouseWheel += eventDelegate;
             return null;
           }
         }
@@ -1647,7 +1635,7 @@ namespace DependencyRegistration
           }
           public override Microsoft.FSharp.Core.Unit Invoke(System.Windows.Input.MouseWheelEventHandler eventDelegate)
           {
-            ((System.Windows.UIElement)this.Canvas).MouseWheel -= eventDelegate;
+            this.Canvas.MouseWheel -= eventDelegate;
             return null;
           }
         }
@@ -1692,11 +1680,11 @@ namespace DependencyRegistration
           {
             // The pivot is taken in the canvas's own coordinates, which are the coordinates the
             // layout transform maps from.
-            Point pt = ((System.Windows.Input.MouseEventArgs)e).GetPosition((System.Windows.IInputElement)(System.Windows.UIElement)this.Canvas);
+            Point pt = e.GetPosition(this.Canvas);
             // Matrix is a struct, so this is a copy of the current transform. Changing it does
             // nothing until it is written back as a new MatrixTransform below. Because the new
             // scale is composed onto the existing matrix, zoom accumulates across wheel events.
-            Matrix mat = ((System.Windows.FrameworkElement)this.Canvas).LayoutTransform.Value;
+            Matrix mat = this.Canvas.LayoutTransform.Value;
             // Each wheel notch is reported as a Delta of 120, so the exponent counts notches and
             // every notch multiplies the zoom by 1.1. One notch up (120) gives 1.1, one notch down
             // (-120) gives about 0.909, and two notches up (240) give 1.21. Fractional deltas from
@@ -1706,8 +1694,8 @@ namespace DependencyRegistration
             // Scaling about the cursor position keeps the canvas point under the mouse fixed on
             // screen, so the view zooms toward the pointer rather than toward the canvas origin.
             mat.ScaleAt(scale, scale, pt.X, pt.Y);
-            ((System.Windows.FrameworkElement)this.Canvas).LayoutTransform = new System.Windows.Media.MatrixTransform(mat);
-            ((System.Windows.RoutedEventArgs)e).Handled = true;
+            this.Canvas.LayoutTransform = new System.Windows.Media.MatrixTransform(mat);
+            e.Handled = true;
             return null;
           }
         }
