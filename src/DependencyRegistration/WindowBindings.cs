@@ -1690,7 +1690,7 @@ namespace DependencyRegistration
             // (-120) gives about 0.909, and two notches up (240) give 1.21. Fractional deltas from
             // smooth-scrolling devices give proportionally smaller steps, and a zero delta gives a
             // scale of exactly 1.
-            double scale = Math.Pow(1.1, (double)e.Delta / 120.0);
+            double scale = Math.Pow(1.1, (double)e.Delta / System.Windows.Input.Mouse.MouseWheelDeltaForOneLine);
             // Scaling about the cursor position keeps the canvas point under the mouse fixed on
             // screen, so the view zooms toward the pointer rather than toward the canvas origin.
             mat.ScaleAt(scale, scale, pt.X, pt.Y);
