@@ -142,10 +142,10 @@ namespace DependencyRegistration
           }
         }
         [System.Serializable]
-        internal class NodeChartInitializer : Microsoft.FSharp.Core.FSharpFunc<System.Windows.RoutedEventArgs, Microsoft.FSharp.Core.Unit>
+        internal class NewNodeAdder : Microsoft.FSharp.Core.FSharpFunc<System.Windows.RoutedEventArgs, Microsoft.FSharp.Core.Unit>
         {
           public Flam4GUI.MainWindow Window;
-          internal NodeChartInitializer(Flam4GUI.MainWindow window)
+          internal NewNodeAdder(Flam4GUI.MainWindow window)
           {
             this.Window = window;
             return;
@@ -155,11 +155,11 @@ namespace DependencyRegistration
             // The chart is found by its XAML name, so renaming the element in markup breaks this
             // lookup.
             Flam4GUI.NodeCanvas nodeChart = (Flam4GUI.NodeCanvas)this.Window.FindName("NodeChart");
-            Flam4GUI.NodePanel n = Flam4GUI.NodePanel.Create(nodeChart);
+            Flam4GUI.NodePanel node = Flam4GUI.NodePanel.Create(nodeChart);
             // The panel is added to the visible children and also registered as a descendant. Both
             // lists must stay in step, which NodePanelRemover relies on when it undoes both.
-            nodeChart.Children.Add(n);
-            nodeChart.AddDescendent(n);
+            nodeChart.Children.Add(node);
+            nodeChart.AddDescendent(node);
             return null;
           }
         }
@@ -249,7 +249,7 @@ namespace DependencyRegistration
             // elements can be found.
             System.Windows.Controls.Button newNodeButton = (System.Windows.Controls.Button)this.Window.FindName("NewNodeButton");
             // Each click of the new-node button adds one new top-level node to the chart.
-            Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.RoutedEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.RoutedEventHandler, System.Windows.RoutedEventArgs>(new WindowBindings.ButtonClickSubscriber(newNodeButton), new WindowBindings.ButtonClickUnsubscriber(newNodeButton), new WindowBindings.ButtonClickHandlerFactory()), new WindowBindings.NodeChartInitializer(this.Window));
+            Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.RoutedEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.RoutedEventHandler, System.Windows.RoutedEventArgs>(new WindowBindings.ButtonClickSubscriber(newNodeButton), new WindowBindings.ButtonClickUnsubscriber(newNodeButton), new WindowBindings.ButtonClickHandlerFactory()), new WindowBindings.NewNodeAdder(this.Window));
             System.Windows.Controls.MenuItem menuQuit = (System.Windows.Controls.MenuItem)this.Window.FindName("MenuQuit");
             // Quit closes the main window through the normal Close path.
             Microsoft.FSharp.Control.CommonExtensions.AddToObservable<System.Windows.RoutedEventArgs>(Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.RoutedEventHandler, System.Windows.RoutedEventArgs>(new WindowBindings.MenuQuitClickSubscriber(menuQuit), new WindowBindings.MenuQuitClickUnsubscriber(menuQuit), new WindowBindings.MenuQuitClickHandlerFactory()), new WindowBindings.WindowCloseHandler(this.Window));
@@ -539,29 +539,29 @@ namespace DependencyRegistration
             System.Collections.IList removedItems = e.RemovedItems;
             // RemovedItems is empty on the first selection or after clearing. The previous item is
             // then null, and every revert below restores null.
-            object state = removedItems.Count == 0 ? null : removedItems[0];
-            object obj = this.xformBox.SelectedItem;
+            object previous = removedItems.Count == 0 ? null : removedItems[0];
+            object selected = this.xformBox.SelectedItem;
             // The "new xform" entry is a button container rather than a real choice. Selecting it
             // snaps back to the previous item; the xform itself is created by the button's Click
             // handler.
-            if (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<object>(obj, this.newXformButtonContainer))
+            if (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<object>(selected, this.newXformButtonContainer))
             {
-              this.xformBox.SelectedItem = state;
+              this.xformBox.SelectedItem = previous;
               return null;
             }
             // A real Xform replaces whatever editor the selector held with a fresh XformPanel. At
             // most one editor is shown at a time.
-            if (obj is Flam4GUI.Xform)
+            if (selected is Flam4GUI.Xform)
             {
               this.selector.Children.Clear();
-              this.selector.Children.Add(Flam4GUI.XformPanel.Create(obj));
+              this.selector.Children.Add(Flam4GUI.XformPanel.Create(selected));
               return null;
             }
             // A null selection (for example when the selected item left the list) restores the
             // previous item instead of leaving the box empty.
-            if (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<object>(obj, null))
+            if (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<object>(selected, null))
             {
-              this.xformBox.SelectedItem = state;
+              this.xformBox.SelectedItem = previous;
               return null;
             }
             this.selector.Children.Clear();
@@ -1121,10 +1121,10 @@ namespace DependencyRegistration
           {
             // The library list's current selection is cast to a definition and turned into a new
             // variation instance. Adding the same definition twice gives two separate instances.
-            Flam4GUI.Variation i = Flam4GUI.Variation.Create((Flam4GUI.VariationDef)this.varLibraryPanel.SelectedItem);
+            Flam4GUI.Variation variation = Flam4GUI.Variation.Create((Flam4GUI.VariationDef)this.varLibraryPanel.SelectedItem);
             // The returned index is not used. The variation is appended to the end of the xform's
             // list.
-            this.xformVarsPanel.Items.Add(i);
+            this.xformVarsPanel.Items.Add(variation);
             return null;
           }
         }
