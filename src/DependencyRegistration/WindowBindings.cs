@@ -457,8 +457,7 @@ namespace DependencyRegistration
           {
             // Every new xform starts with the same name, so names in the library can repeat. The
             // user renames it through the combo box text.
-            Flam4GUI.Xform xform = new Flam4GUI.Xform();
-            xform.set_Name("xform");
+            Flam4GUI.Xform xform = Flam4GUI.Xform.Create("xform");
             Flam4GUI.Global.Library.XformLibrary.Add(xform);
             this.xformBox.SelectedItem = xform;
             return null;
